@@ -616,9 +616,9 @@ namespace Copyer
         static bool InvalidatePath(string dirFrom, string dirTo)
         {
             char[] dd = new char[Path.GetInvalidPathChars().Length + 2];
-            dd = Path.GetInvalidPathChars();
-            dd[Path.GetInvalidPathChars().Length - 2] = '*';
-            dd[Path.GetInvalidPathChars().Length - 1] = '?';
+            Path.GetInvalidPathChars().CopyTo(dd, 0);
+            dd[Path.GetInvalidPathChars().Length] = '*';
+            dd[Path.GetInvalidPathChars().Length + 1] = '?';
 
             if (Directory.Exists(dirFrom) == true)
                 if (dirTo.IndexOfAny(dd) != -1)

@@ -231,7 +231,7 @@ namespace Copyer
 
                         if (!extFiles.CheckFileSkip(file, fIn.LastWriteTime))
                         {
-                            string fileOut = ToDir + "\\" + Path.GetFileName(file);
+                            string fileOut = Path.Combine(ToDir, Path.GetFileName(file));
                             if (CheckStateFile(file, fileOut, log, opts, changeFiles.ToUpper()))
                             {
                                 if (sec)
@@ -296,7 +296,7 @@ namespace Copyer
             {
                 foreach (string subDir in Directory.GetDirectories(FromDir))
                 {
-                    CopyAll(subDir, ToDir + "\\" + Path.GetFileName(subDir), log, extFiles, sec, changeFiles, opts, false);
+                    CopyAll(subDir, Path.Combine(ToDir, Path.GetFileName(subDir)), log, extFiles, sec, changeFiles, opts, false);
                 }
             }
             catch (Exception e)
@@ -389,7 +389,7 @@ namespace Copyer
                     {
                         foreach (string file in Directory.GetFiles(ToDir))
                         {
-                            string fileIn = FromDir + "\\" + Path.GetFileName(file);
+                            string fileIn = Path.Combine(FromDir, Path.GetFileName(file));
 
                             if (File.Exists(fileIn) == false)
                             {
@@ -416,7 +416,7 @@ namespace Copyer
                 {
                     foreach (string file in Directory.GetFiles(ToDir))
                     {
-                        string fileIn = FromDir + "\\" + Path.GetFileName(file);
+                        string fileIn = Path.Combine(FromDir, Path.GetFileName(file));
 
                         if (File.Exists(fileIn) == false)
                         {
@@ -443,7 +443,7 @@ namespace Copyer
                 {
                     foreach (string subDir in Directory.GetDirectories(ToDir))
                     {
-                        SyncAll(FromDir + "\\" + Path.GetFileName(subDir), subDir, sampleFromDir, log, extFiles);
+                        SyncAll(Path.Combine(FromDir, Path.GetFileName(subDir)), subDir, sampleFromDir, log, extFiles);
                     }
                 }
             }
@@ -527,7 +527,7 @@ namespace Copyer
 
             foreach (string subDir in Directory.GetDirectories(FromDir))
             {
-                CopyDirOnly(subDir, ToDir + "\\" + Path.GetFileName(subDir), extFiles, log, sec, opt, false);
+                CopyDirOnly(subDir, Path.Combine(ToDir, Path.GetFileName(subDir)), extFiles, log, sec, opt, false);
             }
 
             if (opt.ShouldCloneTimeStamps())
