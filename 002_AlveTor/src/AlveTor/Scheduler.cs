@@ -294,7 +294,7 @@ namespace AlveTor
                 mail.Body = "test mail AlveTor";
 
                 SmtpClient client = new SmtpClient(_mailServer);
-                client.UseDefaultCredentials = true;
+                client.UseDefaultCredentials = false;
                 if (_mailUser.Length > 0 && _mailPassword.Length > 0)
                 {
                     client.UseDefaultCredentials = false;
@@ -670,7 +670,7 @@ namespace AlveTor
         {
             try
             {
-                if (!File.Exists(Application.StartupPath + "\\RENNEREX.exe"))
+                if (!File.Exists(Path.Combine(Application.StartupPath, "RenneRex.exe")))
                 {
                     MessageBox.Show("RENNEREX.exe file not found in current directory, so not able to execute the command.", _messageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -678,9 +678,9 @@ namespace AlveTor
 
                 try
                 {
-                    if (File.Exists(Application.StartupPath + "\\test.bat"))
+                    if (File.Exists(Path.Combine(Application.StartupPath, "test.bat")))
                     {
-                        File.Delete(Application.StartupPath + "\\test.bat");
+                        File.Delete(Path.Combine(Application.StartupPath, "test.bat"));
                     }
                 }
                 catch (Exception)
@@ -696,8 +696,8 @@ namespace AlveTor
                     }
 
                     string args = GetCommandArguments();
-                    File.WriteAllText(Application.StartupPath + "\\test.bat", "\"" + Application.StartupPath + "\\RenneRex.exe\" " + args);
-                    Process.Start("cmd.exe", "/k \"" + Application.StartupPath + "\\test.bat\"");
+                    File.WriteAllText(Path.Combine(Application.StartupPath, "test.bat"), "\"" + Path.Combine(Application.StartupPath, "RenneRex.exe") + "\" " + args);
+                    Process.Start("cmd.exe", "/k \"" + Path.Combine(Application.StartupPath, "test.bat") + "\"");
                 }
             }
             catch (Exception ex)

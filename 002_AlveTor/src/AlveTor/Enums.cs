@@ -1,0 +1,11 @@
+namespace AlveTor
+{
+    public static class Enums
+    {
+        public enum DialogType
+        {
+            File,
+            Folder
+        }
+    }
+}
