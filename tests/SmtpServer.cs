@@ -16,10 +16,20 @@ namespace RenneRex.Tests
 
         public SmtpServer()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            // a port below 32768: AlveTor reads the port with Convert.ToInt16
+            for (Port = 2525; ; Port++)
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, Port);
+                try
+                {
+                    listener.Start();
+                    listener.Stop();
+                    break;
+                }
+                catch (SocketException)
+                {
+                }
+            }
 
             ProcessStartInfo info = new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + Port);
             info.UseShellExecute = false;
