@@ -3,9 +3,9 @@
  * RenneRex.exe.config maps kernel32.dll to this library (libkernel32.so).
  * It copies the file (overwriting the destination), keeps its last write time and
  * permission bits, reports the progress to the routine and stops when the routine asks to.
- * On failure it returns 0 with errno set (Mono hands errno on as the last error).
+ * On failure it returns 0 with errno set to the Windows error code, which Mono hands on
+ * as the last error (FileUtilities throws a Win32Exception with it).
  */
-#define _GNU_SOURCE
 #include <errno.h>
 #include <fcntl.h>
 #include <stdint.h>
@@ -24,6 +24,20 @@ typedef int (*CopyProgressRoutine)(int64_t totalFileSize, int64_t totalBytesTran
                                    int32_t streamNumber, int32_t callbackReason,
                                    void *sourceFile, void *destinationFile, void *data);
 
+static int fail(int error)
+{
+    switch (error) {
+    case ENOENT: errno = 2; break;                 /* ERROR_FILE_NOT_FOUND */
+    case ENOTDIR: errno = 3; break;                /* ERROR_PATH_NOT_FOUND */
+    case EACCES: case EPERM: case EISDIR: case EROFS:
+        errno = 5; break;                          /* ERROR_ACCESS_DENIED */
+    case ENOSPC: errno = 112; break;               /* ERROR_DISK_FULL */
+    case ECANCELED: errno = 1235; break;           /* ERROR_REQUEST_ABORTED */
+    default: errno = 31; break;                    /* ERROR_GEN_FAILURE */
+    }
+    return 0;
+}
+
 static int report(CopyProgressRoutine *progress, int64_t total, int64_t done, int reason, void *data)
 {
     if (*progress == NULL)
@@ -41,24 +55,22 @@ int CopyFileEx(const char *existingFileName, const char *newFileName, CopyProgre
     struct stat st;
     int64_t done = 0;
     int action = PROGRESS_CONTINUE;
-    int in, out, err;
+    int in, out, error;
     (void)copyFlags;
 
     in = open(existingFileName, O_RDONLY);
     if (in < 0)
-        return 0;
-    if (fstat(in, &st) < 0 || S_ISDIR(st.st_mode)) {
-        err = S_ISDIR(st.st_mode) ? EISDIR : errno;
+        return fail(errno);
+    if (fstat(in, &st) < 0) {
+        error = errno;
         close(in);
-        errno = err;
-        return 0;
+        return fail(error);
     }
     out = open(newFileName, O_WRONLY | O_CREAT | O_TRUNC, (st.st_mode & 07777) | S_IWUSR);
     if (out < 0) {
-        err = errno;
+        error = errno;
         close(in);
-        errno = err;
-        return 0;
+        return fail(error);
     }
 
     action = report(&progress, st.st_size, 0, CALLBACK_STREAM_SWITCH, data);
@@ -73,14 +85,14 @@ int CopyFileEx(const char *existingFileName, const char *newFileName, CopyProgre
         if (n < 0) {
             if (errno == EINTR)
                 continue;
-            goto fail;
+            goto failed;
         }
         for (ssize_t off = 0; off < n; ) {
             ssize_t w = write(out, buffer + off, n - off);
             if (w < 0) {
                 if (errno == EINTR)
                     continue;
-                goto fail;
+                goto failed;
             }
             off += w;
         }
@@ -89,27 +101,26 @@ int CopyFileEx(const char *existingFileName, const char *newFileName, CopyProgre
     }
     if (action != PROGRESS_CONTINUE) {
         errno = ECANCELED;
-        goto fail;
+        goto failed;
     }
 
     struct timespec times[2] = { st.st_atim, st.st_mtim };
     if (fchmod(out, st.st_mode & 07777) < 0 || futimens(out, times) < 0)
-        goto fail;
+        goto failed;
     close(in);
     if (close(out) < 0) {
-        err = errno;
+        error = errno;
         unlink(newFileName);
-        errno = err;
-        return 0;
+        return fail(error);
     }
     return 1;
 
-fail:
-    err = errno;
+failed:
+    /* a stopped copy keeps what it wrote, as CopyFileEx does for a restart */
+    error = errno;
     close(in);
     close(out);
-    if (action == PROGRESS_CANCEL || err != ECANCELED)
+    if (action != PROGRESS_STOP)
         unlink(newFileName);
-    errno = err;
-    return 0;
+    return fail(error);
 }
