@@ -10,7 +10,7 @@ namespace Copyer
             int width = Console.WindowWidth - 1; // 0 when the output is redirected
             int barLength = 0;
             if (width > message.Length)
-                barLength = (width - message.Length) * Math.Max(0, Math.Min(percentage, 100)) / 100;
+                barLength = (width - message.Length) * percentage / 100;
 
             ConsoleColor originalColor = Console.ForegroundColor;
             Console.Write("\r");
