@@ -45,6 +45,7 @@ namespace RenneRex.Tests
         [InlineData("Maxage and minage can't exist together", "src", "dst", "/COPYALL", "/MAXAGE:2", "/MINAGE:1")]
         [InlineData("CH option require argument", "src", "dst", "/COPYALL", "/CH:")]
         [InlineData("Error in parameter LOGLEN!", "src", "dst", "/COPYALL", "/LOGLEN:big")]
+        [InlineData("Error in setting up options. Unknown log level 9", "src", "dst", "/COPYALL", "/LOGLEVEL:9")]
         [InlineData("Error in parameter maxage!", "src", "dst", "/COPYALL", "/MAXAGE:x")]
         [InlineData("Error in parameter minage!", "src", "dst", "/COPYALL", "/MINAGE:x")]
         [InlineData("MailSubject must be used in conjunction with /smtp", "src", "dst", "/COPYALL", "/MAILSUBJECT:", "Hello")]
@@ -258,18 +259,6 @@ namespace RenneRex.Tests
 
                 ws.RenneRex("src", "dst", "/COPYALL", "/LOG:run.log");
                 Assert.DoesNotContain(restarted, File.ReadAllText(ws.PathOf("run.log")));
-            }
-        }
-
-        [Fact]
-        public void R10_UnknownLogLevelIsReportedAndEverythingIsLogged()
-        {
-            using (Workspace ws = new Workspace())
-            {
-                ws.Write("src/a.txt", "a");
-                string output = ws.RenneRex("src", "dst", "/COPYALL", "/LOG:run.log", "/LOGLEVEL:9");
-                Assert.Contains("Error in setting up options. Unknown log level 9", output);
-                Assert.Contains("Copy new: src/a.txt", File.ReadAllText(ws.PathOf("run.log")));
             }
         }
 

@@ -13,7 +13,7 @@ namespace Copyer
         {
             if (level > Logger.MESSAGE_LEVEL_OTHER)
             {
-                error += " Unknown log level " + level + ", everything is logged.";
+                error += " Unknown log level " + level + ".";
                 return;
             }
             logLevel = level;

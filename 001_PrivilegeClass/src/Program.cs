@@ -388,6 +388,7 @@ namespace Copyer
                 Console.WriteLine("Error in setting up file/dirs filter."+fltr.GetError());
                 if (p_log == true)
                     Logger.WriteLog("Error in setting up file/dirs filter." + fltr.GetError(), 0);
+                return;
             }
 
             if (optP.IsOk() == false)
@@ -395,6 +396,7 @@ namespace Copyer
                 Console.WriteLine("Error in setting up options." + optP.GetError());
                 if (p_log == true)
                     Logger.WriteLog("Error in setting up options." + optP.GetError(), 0);
+                return;
             }
 
             Console.WriteLine("!!!   Please note that the trial version will copy only 5 files from every folder. Full version is not restricted to any limits.");
@@ -575,7 +577,7 @@ namespace Copyer
                             }
                             finally
                             {
-
+                                smtp.Dispose();
                             }
                         }
                     }

@@ -149,6 +149,7 @@ namespace AlveTor
             fileForm.ShowDialog(this);
 
             string folderName = fileForm.FileName.Trim();
+            fileForm.Dispose();
             if (folderName.Length > 0)
             {
                 bool exists = false;
@@ -183,6 +184,7 @@ namespace AlveTor
             fileForm.ShowDialog(this);
 
             string fileName = fileForm.FileName;
+            fileForm.Dispose();
             if (fileName.Length > 0)
             {
                 bool exists = false;
@@ -244,6 +246,7 @@ namespace AlveTor
         private void btnLogLocation_Click(object sender, EventArgs e)
         {
             openFileDialog1.FileName = "";
+            openFileDialog1.Filter = openFileDialog1.Title = "";
             openFileDialog1.CheckFileExists = false;
             DialogResult result = openFileDialog1.ShowDialog();
             if (result == DialogResult.OK)
@@ -280,6 +283,7 @@ namespace AlveTor
         {
             string error = "";
             MailMessage mail = null;
+            SmtpClient client = null;
             try
             {
                 mail = new MailMessage();
@@ -293,7 +297,7 @@ namespace AlveTor
                 mail.IsBodyHtml = false;
                 mail.Body = "test mail AlveTor";
 
-                SmtpClient client = new SmtpClient(_mailServer);
+                client = new SmtpClient(_mailServer);
                 client.UseDefaultCredentials = false;
                 if (_mailUser.Length > 0 && _mailPassword.Length > 0)
                 {
@@ -319,6 +323,10 @@ namespace AlveTor
                 if (mail != null)
                 {
                     mail.Dispose();
+                }
+                if (client != null)
+                {
+                    client.Dispose();
                 }
             }
             return error;
@@ -545,7 +553,8 @@ namespace AlveTor
 
             if (chkLogSize.Checked)
             {
-                if (txtLogSize.Text == "" || Convert.ToInt32(txtLogSize.Text) <= 0)
+                int logSize;
+                if (txtLogSize.Text == "" || !int.TryParse(txtLogSize.Text, out logSize) || logSize <= 0)
                 {
                     errors = errors + "Log file size is invalid." + Environment.NewLine;
                 }

@@ -256,6 +256,7 @@ namespace Copyer
                                     int bytesCount = 0;
                                     FileStream fsIn = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                                     DeviceIoControl(fsIn.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_NONE, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
+                                    fsIn.Close();
                                     fAct = new FileInfo(fileOut).Attributes;
                                 }
 
@@ -270,6 +271,7 @@ namespace Copyer
                                     int bytesCount = 0;
                                     FileStream fsIn = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                                     DeviceIoControl(fsIn.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_DEFAULT, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
+                                    fsIn.Close();
                                     fAct = new FileInfo(fileOut).Attributes;
                                 }
                             }
@@ -346,7 +348,7 @@ namespace Copyer
 
             if ((diFrom.Attributes & FileAttributes.Compressed) == FileAttributes.Compressed && (diTo.Attributes & FileAttributes.Compressed) != FileAttributes.Compressed)
             {
-                CreateFile(dirTo, FileAccess.Read, FileShare.ReadWrite, IntPtr.Zero, FileMode.Open, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
+                CreateFile(dirTo, FileAccess.Read, FileShare.ReadWrite, IntPtr.Zero, FileMode.Open, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero).Close();
                 using (ManagementObject obj = new ManagementObject("Win32_Directory.Name=\"" + dirTo.Replace("\\", "/") + "\""))
                 {
                     ManagementBaseObject outParams = obj.InvokeMethod("Compress", null, null);
@@ -1151,20 +1153,22 @@ namespace Copyer
 
         public static int ExecuteProcess(string cmd, string cmdParams, string workingDirectory, int timeout, out string stdOutput)
         {
-            Process p = new Process();
-            p.StartInfo.FileName = cmd;
-            p.StartInfo.Arguments = cmdParams;
-            p.StartInfo.WorkingDirectory = workingDirectory;
-            p.StartInfo.UseShellExecute = false;
-            p.StartInfo.RedirectStandardOutput = true;
-            p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            p.StartInfo.CreateNoWindow = true;
+            using (Process p = new Process())
+            {
+                p.StartInfo.FileName = cmd;
+                p.StartInfo.Arguments = cmdParams;
+                p.StartInfo.WorkingDirectory = workingDirectory;
+                p.StartInfo.UseShellExecute = false;
+                p.StartInfo.RedirectStandardOutput = true;
+                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                p.StartInfo.CreateNoWindow = true;
 
-            p.Start();
-            stdOutput = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
+                p.Start();
+                stdOutput = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
 
-            return p.ExitCode;
+                return p.ExitCode;
+            }
         }
 
         public static bool IsUserAdministrator()
