@@ -101,7 +101,11 @@ namespace RenneRex.Tests
                 Assert.Contains("/XF:\"*.tmp\"", Arguments(gui));
 
                 Form folderForm = null;
-                gui.Click("btnFolderAdd", dialog => Enter(" cache ", captions)(folderForm = dialog));
+                gui.Click("btnFolderAdd", dialog =>
+                {
+                    folderForm = dialog;
+                    return Enter(" cache ", captions)(dialog);
+                });
                 Assert.True(folderForm.IsDisposed);
                 Assert.Contains("/ID:\"cache\"", Arguments(gui));
 
