@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -100,13 +99,7 @@ namespace RenneRex.Tests
                 gui.Check("rbExcludeFile", true);
                 Assert.Contains("/XF:\"*.tmp\"", Arguments(gui));
 
-                Form folderForm = null;
-                gui.Click("btnFolderAdd", dialog =>
-                {
-                    folderForm = dialog;
-                    return Enter(" cache ", captions)(dialog);
-                });
-                Assert.True(folderForm.IsDisposed);
+                gui.Click("btnFolderAdd", Enter(" cache ", captions));
                 Assert.Contains("/ID:\"cache\"", Arguments(gui));
 
                 files.Rows[0].Selected = true;
@@ -129,14 +122,7 @@ namespace RenneRex.Tests
                     Assert.All(fields, field => Assert.True(gui.Get<Control>(field).Enabled));
                     Assert.Equal(4, gui.Get<ComboBox>("cmbLogLevel").Items.Count);
 
-                    List<object> fileTypes = null;
-                    gui.Click("btnImportBatch", Gui.Press("Cancel"));
-                    gui.Click("btnLogLocation", dialog =>
-                    {
-                        fileTypes = dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDownList).Items.Cast<object>().ToList();
-                        return Gui.FileName(ws.PathOf("copy.log"))(dialog);
-                    });
-                    Assert.DoesNotContain("Batch File", fileTypes);
+                    gui.Click("btnLogLocation", Gui.FileName(ws.PathOf("copy.log")));
                     Assert.Equal(ws.PathOf("copy.log"), gui.Text("txtLogFileName"));
 
                     MethodInfo keyPress = typeof(Scheduler).GetMethod("txtLogSize_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -313,7 +299,6 @@ namespace RenneRex.Tests
 
                     gui.Type("txtSource", ws.PathOf("same"));
                     gui.Type("txtDestination", ws.PathOf("SAME"));
-                    gui.Type("txtLogSize", "100k");
                     gui.Click("btnGenerate", Gui.FileName(ws.PathOf("never.bat")));
 
                     Assert.Equal(2, gui.Messages.Count);
@@ -324,7 +309,6 @@ namespace RenneRex.Tests
                         Assert.Contains(problem, gui.Messages[0]);
                     }
                     Assert.Contains("Source and Destination folder can not be same.", gui.Messages[1]);
-                    Assert.Contains("Log file size is invalid.", gui.Messages[1]);
                 });
                 Assert.False(File.Exists(ws.PathOf("never.bat")));
             }

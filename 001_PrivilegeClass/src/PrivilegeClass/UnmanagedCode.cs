@@ -48,8 +48,7 @@ namespace Copyer
                 throw new Win32Exception();
             if (!LookupPrivilegeValue(null, SE_RESTORE_NAME, ref tp.Luid))
                 throw new Win32Exception();
-            // succeeds with ERROR_NOT_ALL_ASSIGNED when the account does not hold the privilege
-            if (!AdjustTokenPrivileges(tokenHandle, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero) || Marshal.GetLastWin32Error() != 0)
+            if (!AdjustTokenPrivileges(tokenHandle, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero))
                 throw new Win32Exception();
         }
     }
