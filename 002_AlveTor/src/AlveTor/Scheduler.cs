@@ -246,7 +246,8 @@ namespace AlveTor
         private void btnLogLocation_Click(object sender, EventArgs e)
         {
             openFileDialog1.FileName = "";
-            openFileDialog1.Filter = openFileDialog1.Title = "";
+            openFileDialog1.Filter = "";
+            openFileDialog1.Title = "";
             openFileDialog1.CheckFileExists = false;
             DialogResult result = openFileDialog1.ShowDialog();
             if (result == DialogResult.OK)

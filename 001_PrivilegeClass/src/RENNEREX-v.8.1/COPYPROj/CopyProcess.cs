@@ -1153,22 +1153,22 @@ namespace Copyer
 
         public static int ExecuteProcess(string cmd, string cmdParams, string workingDirectory, int timeout, out string stdOutput)
         {
-            using (Process p = new Process())
-            {
-                p.StartInfo.FileName = cmd;
-                p.StartInfo.Arguments = cmdParams;
-                p.StartInfo.WorkingDirectory = workingDirectory;
-                p.StartInfo.UseShellExecute = false;
-                p.StartInfo.RedirectStandardOutput = true;
-                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                p.StartInfo.CreateNoWindow = true;
+            Process p = new Process();
+            p.StartInfo.FileName = cmd;
+            p.StartInfo.Arguments = cmdParams;
+            p.StartInfo.WorkingDirectory = workingDirectory;
+            p.StartInfo.UseShellExecute = false;
+            p.StartInfo.RedirectStandardOutput = true;
+            p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            p.StartInfo.CreateNoWindow = true;
 
-                p.Start();
-                stdOutput = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
+            p.Start();
+            stdOutput = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
 
-                return p.ExitCode;
-            }
+            int exitCode = p.ExitCode;
+            p.Dispose();
+            return exitCode;
         }
 
         public static bool IsUserAdministrator()
