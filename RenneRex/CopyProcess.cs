@@ -172,7 +172,7 @@ namespace Copyer
             if (extFiles.CheckDirSkip(FromDir)) //skip dir
             {
                 if (log)
-                    Logger.WriteLog("Skipping dir: " + FromDir, 3);
+                    Logger.WriteLog("Skipping dir: " + FromDir, Logger.MESSAGE_LEVEL_OTHER);
                 return;
             }
 
@@ -182,7 +182,7 @@ namespace Copyer
                 {
                     Directory.CreateDirectory(ToDir);
                     if (log)
-                        Logger.WriteLog("Copy dir: " + FromDir + " to " + ToDir, 3);
+                        Logger.WriteLog("Copy dir: " + FromDir + " to " + ToDir, Logger.MESSAGE_LEVEL_OTHER);
                 }
                 totalDir++;
             }
@@ -190,7 +190,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error: " + e.Message + " - " + ToDir);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + ToDir, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + ToDir, Logger.MESSAGE_LEVEL_ERROR);
                 return;
             }
 
@@ -215,7 +215,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error: " + e.Message + " - " + ToDir);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + ToDir, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + ToDir, Logger.MESSAGE_LEVEL_ERROR);
                 errorFiles++;
                 return;
             }
@@ -291,7 +291,7 @@ namespace Copyer
                 errorFiles++;
                 Console.WriteLine("Error: " + e.Message);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message, 0);
+                    Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
             }
 
             try
@@ -306,7 +306,7 @@ namespace Copyer
                 errorFiles++;
                 Console.WriteLine("Error: " + e.Message + " - " + FromDir);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + FromDir, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + FromDir, Logger.MESSAGE_LEVEL_ERROR);
             }
 
             if (opts.ShouldCloneTimeStamps())
@@ -377,12 +377,12 @@ namespace Copyer
                         delFolders++;
                         delFiles = delFiles + countf;
                         if (log)
-                            Logger.WriteLog("Delete dir - " + ToDir, 3);
+                            Logger.WriteLog("Delete dir - " + ToDir, Logger.MESSAGE_LEVEL_OTHER);
                     }
                     catch (Exception e)
                     {
                         if (log)
-                            Logger.WriteLog("Error: " + e.Message, 0);
+                            Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                     }
                 }
                 else
@@ -401,14 +401,14 @@ namespace Copyer
                                 delFiles++;
 
                                 if (log)
-                                    Logger.WriteLog("Delete file - " + file, 3);
+                                    Logger.WriteLog("Delete file - " + file, Logger.MESSAGE_LEVEL_OTHER);
                             }
                         }
                     }
                     catch (Exception e)
                     {
                         if (log)
-                            Logger.WriteLog("Error: " + e.Message, 0);
+                            Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                     }
                 }
             }
@@ -428,14 +428,14 @@ namespace Copyer
                             delFiles++;
 
                             if (log)
-                                Logger.WriteLog("Delete file - " + file, 3);
+                                Logger.WriteLog("Delete file - " + file, Logger.MESSAGE_LEVEL_OTHER);
                         }
                     }
                 }
                 catch (Exception e)
                 {
                     if (log)
-                        Logger.WriteLog("Error: " + e.Message, 0);
+                        Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                 }
             }
 
@@ -452,7 +452,7 @@ namespace Copyer
             catch (Exception e)
             {
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message, 0);
+                    Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
             }
         }
 
@@ -468,7 +468,7 @@ namespace Copyer
             {
                 Console.WriteLine(" Error setting directory timestamps for dir " + ToDir + ". Message:" + e.Message);
                 if (log)
-                    Logger.WriteLog("Error setting directory timestamps: " + e.Message, 0);
+                    Logger.WriteLog("Error setting directory timestamps: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
             }
         }
 
@@ -492,7 +492,7 @@ namespace Copyer
             if (extFiles.CheckDirSkip(FromDir))
             {
                 if (log)
-                    Logger.WriteLog("Skipping dir: " + FromDir, 3);
+                    Logger.WriteLog("Skipping dir: " + FromDir, Logger.MESSAGE_LEVEL_OTHER);
                 return;
             }
 
@@ -504,7 +504,7 @@ namespace Copyer
                     totalDir++;
 
                     if (log)
-                        Logger.WriteLog("Copy dir - " + ToDir, 3);
+                        Logger.WriteLog("Copy dir - " + ToDir, Logger.MESSAGE_LEVEL_OTHER);
                 }
 
                 if (sec)
@@ -524,7 +524,7 @@ namespace Copyer
             catch (Exception e)
             {
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message, 0);
+                    Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
             }
 
             foreach (string subDir in Directory.GetDirectories(FromDir))
@@ -615,7 +615,7 @@ namespace Copyer
                                 Console.WriteLine(" Finished copying successfully.");
 
                                 if (log)
-                                    Logger.WriteLog("Copy new: " + fileIn + " to " + fileOut, 3);
+                                    Logger.WriteLog("Copy new: " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_OTHER);
 
                                 copyFiles++;
                                 copyResult = true;
@@ -627,7 +627,7 @@ namespace Copyer
                                 ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
                                 Console.WriteLine(result);
                                 if (log)
-                                    Logger.WriteLog(result, 3);
+                                    Logger.WriteLog(result, Logger.MESSAGE_LEVEL_OTHER);
                                 if (result.IndexOf("Error") == -1)
                                 {
                                     copyFiles++;
@@ -648,7 +648,7 @@ namespace Copyer
                                         ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
                                         Console.WriteLine(result);
                                         if (log)
-                                            Logger.WriteLog(result, 3);
+                                            Logger.WriteLog(result, Logger.MESSAGE_LEVEL_OTHER);
                                         if (result.IndexOf("Error") == -1)
                                         {
                                             copyFiles++;
@@ -661,7 +661,7 @@ namespace Copyer
 
                             Console.WriteLine("Error: " + er1.Message);
                             if (log)
-                                Logger.WriteLog("Error: " + er1.Message + " - Copy file " + fileIn + " to " + fileOut, 0);
+                                Logger.WriteLog("Error: " + er1.Message + " - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                             errorFiles++;
                             return copyResult;
@@ -670,7 +670,7 @@ namespace Copyer
                         {
                             Console.WriteLine("Error: " + e.Message);
                             if (log)
-                                Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, 0);
+                                Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                             errorFiles++;
                             return copyResult;
@@ -703,20 +703,20 @@ namespace Copyer
                         fo.Attributes = new FileAttributes(); //clear attributes
                         Console.WriteLine("Copy replace: " + fileIn + " -> " + fileOut);
                         if (log)
-                            Logger.WriteLog("Copy replace: " + fileIn + " to " + fileOut, 3);
+                            Logger.WriteLog("Copy replace: " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_OTHER);
                     }
                     else
                     {
                         Console.WriteLine("Copy new: " + fileIn + " -> " + fileOut);
                         if (log)
-                            Logger.WriteLog("Copy new: " + fileIn + " to " + fileOut, 3);
+                            Logger.WriteLog("Copy new: " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_OTHER);
                     }
 
                     if (IsFileLocked(fileOut))
                     {
                         Console.WriteLine("Error: Output file is locked");
                         if (log)
-                            Logger.WriteLog("Error: Output file is locked - Copy file " + fileIn + " to " + fileOut, 0);
+                            Logger.WriteLog("Error: Output file is locked - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
                         errorFiles++;
                         return copyResult;
                     }
@@ -741,7 +741,7 @@ namespace Copyer
                             ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
                             Console.WriteLine(result);
                             if (log)
-                                Logger.WriteLog(result, 3);
+                                Logger.WriteLog(result, Logger.MESSAGE_LEVEL_OTHER);
                             if (result.IndexOf("Error") == -1)
                             {
                                 copyFiles++;
@@ -763,7 +763,7 @@ namespace Copyer
                                     int resCode = ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
                                     Console.WriteLine(result);
                                     if (log)
-                                        Logger.WriteLog(result, 3);
+                                        Logger.WriteLog(result, Logger.MESSAGE_LEVEL_OTHER);
                                     if (result.IndexOf("Error") == -1)
                                     {
                                         copyFiles++;
@@ -775,7 +775,7 @@ namespace Copyer
 
                             Console.WriteLine("Error: " + er1.Message);
                             if (log)
-                                Logger.WriteLog("Error: " + er1.Message + " - Copy file " + fileIn + " to " + fileOut, 0);
+                                Logger.WriteLog("Error: " + er1.Message + " - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                             errorFiles++;
                             return copyResult;
@@ -787,7 +787,7 @@ namespace Copyer
                     {
                         Console.WriteLine("Error: " + e.Message);
                         if (log)
-                            Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, 0);
+                            Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                         errorFiles++;
                         return copyResult;
@@ -804,7 +804,7 @@ namespace Copyer
 
                     Console.WriteLine("Skipped: " + fileIn);
                     if (log)
-                        Logger.WriteLog("Skipped: " + fileIn, 3);
+                        Logger.WriteLog("Skipped: " + fileIn, Logger.MESSAGE_LEVEL_OTHER);
 
                     skipFiles++;
                 }
@@ -813,7 +813,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error: " + e.Message);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - Copy file " + fileIn + " to " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                 errorFiles++;
                 return copyResult;
@@ -882,10 +882,10 @@ namespace Copyer
 
                 Console.WriteLine("Error: " + e.Message + " - " + fileOut);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + fileOut, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                 if (log)
-                    Logger.WriteLog("SEC Error: " + e.Message + " - " + fileOut, 0);
+                    Logger.WriteLog("SEC Error: " + e.Message + " - " + fileOut, Logger.MESSAGE_LEVEL_ERROR);
 
                 errorFiles++;
             }
@@ -933,7 +933,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error: " + e.Message + " - " + dirOut);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + dirOut, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + dirOut, Logger.MESSAGE_LEVEL_ERROR);
             }
         }
 
@@ -982,7 +982,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error: " + e.Message + " - " + dirOut);
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message + " - " + dirOut, 0);
+                    Logger.WriteLog("Error: " + e.Message + " - " + dirOut, Logger.MESSAGE_LEVEL_ERROR);
             }
         }
 
@@ -1006,7 +1006,7 @@ namespace Copyer
                         {
                             Console.WriteLine("Error: " + e.Message);
                             if (log)
-                                Logger.WriteLog("Error: " + e.Message, 0);
+                                Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                         }
                     }
                 }
@@ -1014,7 +1014,7 @@ namespace Copyer
                 {
                     Console.WriteLine("Error: " + e.Message);
                     if (log)
-                        Logger.WriteLog("Error: " + e.Message, 0);
+                        Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                 }
             }
 
@@ -1037,20 +1037,20 @@ namespace Copyer
                     catch (Exception e)
                     {
                         if (log)
-                            Logger.WriteLog("Error: " + e.Message, 0);
+                            Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
                     }
                 }
             }
             catch (Exception e)
             {
                 if (log)
-                    Logger.WriteLog("Error: " + e.Message, 0);
+                    Logger.WriteLog("Error: " + e.Message, Logger.MESSAGE_LEVEL_ERROR);
             }
         }
 
         private static bool EqualRule(FileSystemAccessRule ruleIn, FileSystemAccessRule ruleOut)
         {
-            Logger.WriteLog("Equal",1);
+            Logger.WriteLog("Equal", Logger.MESSAGE_LEVEL_WARNING);
             if (ruleIn.AccessControlType != ruleOut.AccessControlType) return false;
             if (MapGenericRightsToFileSystemRights(ruleIn.FileSystemRights) != MapGenericRightsToFileSystemRights(ruleOut.FileSystemRights)) return false;
             if (ruleIn.IdentityReference != ruleOut.IdentityReference) return false;

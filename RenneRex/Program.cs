@@ -187,7 +187,7 @@ namespace Copyer
                         if ((colonPos != -1) && ((nextPos == -1) || (colonPos < nextPos)))
                             cmdToLog = cmdToLog.Substring(0, colonPos + 1) + "***" + ((nextPos != -1) ? cmdToLog.Substring(nextPos) : "");
                     }
-                    Logger.WriteLog("=== Start Command: " + cmdToLog, 2);
+                    Logger.WriteLog("=== Start Command: " + cmdToLog, Logger.MESSAGE_LEVEL_RESULTS);
                     continue;
                 }
                 else
@@ -262,7 +262,7 @@ namespace Copyer
                     {
                         Console.WriteLine("CH option require argument, exiting");
                         if (p_log == true)
-                            Logger.WriteLog("CH option require argument, exiting", 0);                        
+                            Logger.WriteLog("CH option require argument, exiting", Logger.MESSAGE_LEVEL_ERROR);                        
                         return ;
                     }
                     chFlag = true;
@@ -319,7 +319,7 @@ namespace Copyer
             {
                 Console.WriteLine("MailSubject must be used in conjunction with /smtp or /smtplog,  exiting.");
                 if (p_log == true)
-                    Logger.WriteLog("MailSubject must be used in conjunction with /smtp or /smtplog,  exiting.", 0);
+                    Logger.WriteLog("MailSubject must be used in conjunction with /smtp or /smtplog,  exiting.", Logger.MESSAGE_LEVEL_ERROR);
                 return;
             }
 
@@ -329,7 +329,7 @@ namespace Copyer
                 {
                     Console.WriteLine("Both VSSONLY and FL options are enabled. That is not supported, exiting.");
                     if (p_log == true)
-                        Logger.WriteLog("Both VSSONLY and FL options are enabled. That is not supported, exiting.", 0);
+                        Logger.WriteLog("Both VSSONLY and FL options are enabled. That is not supported, exiting.", Logger.MESSAGE_LEVEL_ERROR);
                     return;
                 }
             }
@@ -338,7 +338,7 @@ namespace Copyer
             {
                 Console.WriteLine("Maxage and minage can't exist together, exiting");
                 if (p_log == true)
-                    Logger.WriteLog("Maxage and minage can't exist together, exiting", 0);
+                    Logger.WriteLog("Maxage and minage can't exist together, exiting", Logger.MESSAGE_LEVEL_ERROR);
                 return;
 
             }
@@ -357,7 +357,7 @@ namespace Copyer
             {
                 Console.WriteLine("Both XF and IF options are enabled. That is not supported, exiting.");
                 if (p_log == true)
-                    Logger.WriteLog("Both XF and IF options are enabled. That is not supported, exiting.", 0);
+                    Logger.WriteLog("Both XF and IF options are enabled. That is not supported, exiting.", Logger.MESSAGE_LEVEL_ERROR);
                 return;
             }
 
@@ -367,7 +367,7 @@ namespace Copyer
                 {
                     Console.WriteLine("MIR is not supported with COPYALL, exiting.");
                     if (p_log == true)
-                        Logger.WriteLog("MIR is not supported with COPYALL, exiting.", 0);
+                        Logger.WriteLog("MIR is not supported with COPYALL, exiting.", Logger.MESSAGE_LEVEL_ERROR);
                     return;
                 }
             }
@@ -378,7 +378,7 @@ namespace Copyer
                 {
                     Console.WriteLine("MIR is not supported with CH, exiting.");
                     if (p_log == true)
-                        Logger.WriteLog("MIR is not supported with CH, exiting.", 0);
+                        Logger.WriteLog("MIR is not supported with CH, exiting.", Logger.MESSAGE_LEVEL_ERROR);
                     return;
                 }
             }
@@ -387,7 +387,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error in setting up file/dirs filter."+fltr.GetError());
                 if (p_log == true)
-                    Logger.WriteLog("Error in setting up file/dirs filter." + fltr.GetError(), 0);
+                    Logger.WriteLog("Error in setting up file/dirs filter." + fltr.GetError(), Logger.MESSAGE_LEVEL_ERROR);
                 return;
             }
 
@@ -395,7 +395,7 @@ namespace Copyer
             {
                 Console.WriteLine("Error in setting up options." + optP.GetError());
                 if (p_log == true)
-                    Logger.WriteLog("Error in setting up options." + optP.GetError(), 0);
+                    Logger.WriteLog("Error in setting up options." + optP.GetError(), Logger.MESSAGE_LEVEL_ERROR);
                 return;
             }
 
@@ -460,18 +460,18 @@ namespace Copyer
 
             if (p_log == true)
             {
-                Logger.WriteLog("Copy started at: " + starttime.ToLongTimeString(), 0);
-                Logger.WriteLog("Copy finished at: " + stoptime.ToLongTimeString(), 0);
-                Logger.WriteLog("Total directory count: " + CopyProcess.totalDir.ToString(), 0);
-                Logger.WriteLog("Total files processed: " + CopyProcess.allFiles, 0);
-                Logger.WriteLog("Total files copied: " + CopyProcess.copyFiles, 0);
-                Logger.WriteLog("Total files Skipped: " + CopyProcess.skipFiles, 0);
-                Logger.WriteLog("Total files Delete: " + CopyProcess.delFiles, 0);
-                Logger.WriteLog("Total Dir Delete: " + CopyProcess.delFolders, 0);
-                Logger.WriteLog("Total errors: " + CopyProcess.errorFiles, 0);
-                Logger.WriteLog("Total copied bytes: " + ConvertBytesToShow(CopyProcess.bytesAll), 0);
-                Logger.WriteLog("Elapsed time: " + ts.ToString().Substring(0, ts.ToString().Length - 4), 0);
-                Logger.WriteLog("Done!!!", 0);
+                Logger.WriteLog("Copy started at: " + starttime.ToLongTimeString(), Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Copy finished at: " + stoptime.ToLongTimeString(), Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total directory count: " + CopyProcess.totalDir.ToString(), Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total files processed: " + CopyProcess.allFiles, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total files copied: " + CopyProcess.copyFiles, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total files Skipped: " + CopyProcess.skipFiles, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total files Delete: " + CopyProcess.delFiles, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total Dir Delete: " + CopyProcess.delFolders, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total errors: " + CopyProcess.errorFiles, Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Total copied bytes: " + ConvertBytesToShow(CopyProcess.bytesAll), Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Elapsed time: " + ts.ToString().Substring(0, ts.ToString().Length - 4), Logger.MESSAGE_LEVEL_ERROR);
+                Logger.WriteLog("Done!!!", Logger.MESSAGE_LEVEL_ERROR);
             }
 
             bool logSent = false;
@@ -491,7 +491,7 @@ namespace Copyer
                         if (user == "")
                         {
                             if (p_log == true)
-                                Logger.WriteLog("Not enough information for SMTP command", 0);
+                                Logger.WriteLog("Not enough information for SMTP command", Logger.MESSAGE_LEVEL_ERROR);
 
                             Console.WriteLine("Not enough information for SMTP command");
                             break;
@@ -585,7 +585,7 @@ namespace Copyer
                     {
                         Console.WriteLine("Error sending email:  " + EE.Message);
                         if ((p_log == true) && (logSent == false))
-                            Logger.WriteLog("Error sending email: " + EE.Message, 0);
+                            Logger.WriteLog("Error sending email: " + EE.Message, Logger.MESSAGE_LEVEL_ERROR);
 
                     }
                     break;
