@@ -17,7 +17,7 @@ namespace RenneRex.Tests
         };
 
         [Fact]
-        public void R1_HelpListsEveryOption()
+        public void HelpListsEveryOption()
         {
             using (Workspace ws = new Workspace())
             {
@@ -49,7 +49,7 @@ namespace RenneRex.Tests
         [InlineData("Error in parameter maxage!", "src", "dst", "/COPYALL", "/MAXAGE:x")]
         [InlineData("Error in parameter minage!", "src", "dst", "/COPYALL", "/MINAGE:x")]
         [InlineData("MailSubject must be used in conjunction with /smtp", "src", "dst", "/COPYALL", "/MAILSUBJECT:", "Hello")]
-        public void R2_ArgumentChecksCopyNothing(string message, params string[] args)
+        public void ArgumentChecksCopyNothing(string message, params string[] args)
         {
             using (Workspace ws = new Workspace())
             {
@@ -62,7 +62,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R3_TrialLimits()
+        public void TrialLimits()
         {
             using (Workspace ws = new Workspace())
             {
@@ -85,7 +85,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R4_CopyAllCopiesTheTree()
+        public void CopyAllCopiesTheTree()
         {
             using (Workspace ws = new Workspace())
             {
@@ -115,7 +115,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R4_AFileThatCannotBeCopiedIsCountedAsAnError()
+        public void AFileThatCannotBeCopiedIsCountedAsAnError()
         {
             using (Workspace ws = new Workspace())
             {
@@ -132,7 +132,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R5_ChangedOptionCopiesOnlyWhatChanged()
+        public void ChangedOptionCopiesOnlyWhatChanged()
         {
             using (Workspace ws = new Workspace())
             {
@@ -158,7 +158,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R6_MirrorDeletesWhatTheSourceNoLongerHas()
+        public void MirrorDeletesWhatTheSourceNoLongerHas()
         {
             using (Workspace ws = new Workspace())
             {
@@ -185,7 +185,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R7_DirCreatesTheFolderTreeOnly()
+        public void DirCreatesTheFolderTreeOnly()
         {
             using (Workspace ws = new Workspace())
             {
@@ -199,7 +199,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R8_DateGivesTheFoldersTheSourceTimestamps()
+        public void DateGivesTheFoldersTheSourceTimestamps()
         {
             using (Workspace ws = new Workspace())
             {
@@ -216,7 +216,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R9_MaxAgeAndMinAgeCountCalendarDays()
+        public void MaxAgeAndMinAgeCountCalendarDays()
         {
             using (Workspace ws = new Workspace())
             {
@@ -233,7 +233,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R10_LogFileLevelsAppendAndLength()
+        public void LogFileLevelsAppendAndLength()
         {
             using (Workspace ws = new Workspace())
             {
@@ -263,7 +263,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R11_MailsTheTotals()
+        public void MailsTheTotals()
         {
             using (Workspace ws = new Workspace())
             using (SmtpServer smtp = new SmtpServer())
@@ -284,7 +284,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R12_SecurityReachesThePlatformRefusal()
+        public void SecurityReachesThePlatformRefusal()
         {
             using (Workspace ws = new Workspace())
             {
@@ -298,7 +298,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void R13_ShadowCopyReportsTheUnsupportedSystem()
+        public void ShadowCopyReportsTheUnsupportedSystem()
         {
             using (Workspace ws = new Workspace())
             {

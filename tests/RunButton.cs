@@ -3,8 +3,8 @@ using System.Windows.Forms;
 
 namespace RenneRex.Tests
 {
-    // Run (A9) looks for RenneRex.exe in Application.StartupPath, the folder of the program that was started.
-    // The test host starts elsewhere, so A9 starts this assembly from bin/, beside RenneRex.exe, to click Run.
+    // The Run button looks for RenneRex.exe in Application.StartupPath, the folder of the program that was started.
+    // The test host starts elsewhere, so the Run test starts this assembly from bin/, beside RenneRex.exe, to click Run.
     static class RunButton
     {
         [STAThread]

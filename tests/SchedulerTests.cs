@@ -29,7 +29,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A1_WindowOpensWithImagesTooltipsAndLogLevel()
+        public void WindowOpensWithImagesTooltipsAndLogLevel()
         {
             Gui.Run(gui =>
             {
@@ -48,7 +48,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A2_FolderButtonsFillSourceAndDestination()
+        public void FolderButtonsFillSourceAndDestination()
         {
             using (Workspace ws = new Workspace())
             {
@@ -71,7 +71,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A3_CopyModeAndChangedFileOptions()
+        public void CopyModeAndChangedFileOptions()
         {
             Gui.Run(gui =>
             {
@@ -86,7 +86,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A4_FileAndFolderPatterns()
+        public void FileAndFolderPatterns()
         {
             List<string> captions = new List<string>();
             Gui.Run(gui =>
@@ -110,7 +110,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A5_LogOptions()
+        public void LogOptions()
         {
             using (Workspace ws = new Workspace())
             {
@@ -141,7 +141,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A6_TestEmailIsDelivered()
+        public void TestEmailIsDelivered()
         {
             using (SmtpServer smtp = new SmtpServer())
             {
@@ -201,7 +201,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A7_GenerateSavesTheCommandLine()
+        public void GenerateSavesTheCommandLine()
         {
             using (Workspace ws = new Workspace())
             {
@@ -218,7 +218,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A8_ImportReadsTheBatchFileBackIntoTheForm()
+        public void ImportReadsTheBatchFileBackIntoTheForm()
         {
             using (Workspace ws = new Workspace())
             {
@@ -250,7 +250,7 @@ namespace RenneRex.Tests
         [InlineData("RenneRex.exe \"a\" \"b\" /COPYALL /?", "Invalid arguments.")]
         [InlineData("RenneRex.exe \"a\" \"b\" /COPYALL /XF:\"*.a\" /IF:\"*.b\"", "Both XF and IF options are enabled. That is not supported.")]
         [InlineData("RenneRex.exe \"a\" \"b\" /COPYALL /SMTP: host 25", "Not enough information for SMTP command.")]
-        public void A8_ImportRefusesWhatRenneRexRefuses(string command, string message)
+        public void ImportRefusesWhatRenneRexRefuses(string command, string message)
         {
             using (Workspace ws = new Workspace())
             {
@@ -264,7 +264,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A9_RunCopiesThroughRenneRex()
+        public void RunCopiesThroughRenneRex()
         {
             string stubs = Path.GetFullPath(Path.Combine(Workspace.BinDir, "..", "stubs", "bin"));
             Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
@@ -284,7 +284,7 @@ namespace RenneRex.Tests
         }
 
         [Fact]
-        public void A10_FormChecksListEveryProblemAndSaveNothing()
+        public void FormChecksListEveryProblemAndSaveNothing()
         {
             using (Workspace ws = new Workspace())
             {
