@@ -26,14 +26,14 @@ namespace Copyer
         static string GetArg(string st, int index)
         {
             List<string> lst = new List<string>();
-            string fchp = st;
+            string value = st;
             if (st.IndexOf(':') != -1)
             {
-                fchp = st.Substring(st.IndexOf(':') + 1);
+                value = st.Substring(st.IndexOf(':') + 1);
             }
 
 
-            string[] args = fchp.Split('"');
+            string[] args = value.Split('"');
             for (int ii = 0; ii < args.Count(); ii++)
             {
                 if (ii % 2 == 0)
@@ -69,7 +69,7 @@ namespace Copyer
         static void Main(string[] args)
         {
             bool   bsmtp = false;
-            string maillSubject = "";
+            string mailSubject = "";
             Options optP = new Options();
 
             if (args.Length == 0)
@@ -95,14 +95,14 @@ namespace Copyer
 
             String[] arguments = Environment.GetCommandLineArgs();
             string res = Environment.CommandLine.Substring(arguments[0].Length + 1);
-            string[] allArgs1 = res.Split(new string[] {" /"}, StringSplitOptions.None);
+            string[] options = res.Split(new string[] {" /"}, StringSplitOptions.None);
 
             List<string> Largs = new List<string>();
             Largs.Add(args[0]);
             Largs.Add(args[1]);
-            for (int i = 1; i < allArgs1.Count(); i++)
+            for (int i = 1; i < options.Count(); i++)
             {
-                Largs.Add(allArgs1[i]);
+                Largs.Add(options[i]);
             }
 
             for (int i = 0; i < Largs.Count; i++)
@@ -303,7 +303,7 @@ namespace Copyer
                 else
                 if (Largs[i].ToUpper().IndexOf("MAILSUBJECT") == 0)
                 {
-                    maillSubject = GetArg(Largs[i], 1);
+                    mailSubject = GetArg(Largs[i], 1);
                     continue;
 
                 }
@@ -315,7 +315,7 @@ namespace Copyer
                 }
             }
 
-            if ((bsmtp == false) && (maillSubject != ""))
+            if ((bsmtp == false) && (mailSubject != ""))
             {
                 Console.WriteLine("MailSubject must be used in conjunction with /smtp or /smtplog,  exiting.");
                 if (p_log == true)
@@ -403,16 +403,14 @@ namespace Copyer
             Console.WriteLine("Press any key for continue...");
             Console.Read();
 
-            DateTime starttime;
-
-            starttime = DateTime.Now;
+            DateTime starttime = DateTime.Now;
             for (int i = 2; i < Largs.Count; i++)
             {
                 if (Largs[i].ToUpper().IndexOf("COPYALL") == 0)
                 {
                     CopyProcess.CountFileInDir(Largs[0], ref CopyProcess.countFile);
                     if (CopyProcess.countFile != 0)
-                        CopyProcess.step = (int)(100 / CopyProcess.countFile);
+                        CopyProcess.step = 100 / CopyProcess.countFile;
                     CopyProcess.CopyAll(Largs[0], Largs[1], p_log, fltr, p_sec, CH, optP, true);
                     break;
                 }
@@ -421,7 +419,7 @@ namespace Copyer
                     {
                         CopyProcess.CountFileInDir(Largs[0], ref CopyProcess.countFile);
                         if (CopyProcess.countFile != 0)
-                            CopyProcess.step = (int)(100 / CopyProcess.countFile);
+                            CopyProcess.step = 100 / CopyProcess.countFile;
                         CopyProcess.CopyAll(Largs[0], Largs[1], p_log, fltr, p_sec, (p_sec == true) ? ("STAO") : ("TA"), optP, true);
                         CopyProcess.SyncAll(Largs[0], Largs[1], Largs[0], p_log, fltr);
                         break;
@@ -443,8 +441,7 @@ namespace Copyer
             Console.WriteLine();
 
             DateTime stoptime = DateTime.Now;
-            TimeSpan ts = TimeSpan.Zero;
-            ts = stoptime - starttime;
+            TimeSpan ts = stoptime - starttime;
 
             Console.WriteLine("Copy started at: " + starttime.ToLongTimeString());
             Console.WriteLine("Copy finished at: " + stoptime.ToLongTimeString());
@@ -484,11 +481,11 @@ namespace Copyer
                     if (Largs[i].ToUpper().IndexOf("SMTPLOG") == 0)
                         logPush = true;
 
-                    string user = GetArg(Largs[i], 7);
-                    if (user == "")
+                    string check = GetArg(Largs[i], 7);
+                    if (check == "")
                     {
-                        user = GetArg(Largs[i], 4);
-                        if (user == "")
+                        check = GetArg(Largs[i], 4);
+                        if (check == "")
                         {
                             if (p_log == true)
                                 Logger.WriteLog("Not enough information for SMTP command", Logger.MESSAGE_LEVEL_ERROR);
@@ -502,35 +499,35 @@ namespace Copyer
                         MailAddress from = new MailAddress(GetArg(Largs[i], 3));
                         MailAddress to = new MailAddress(GetArg(Largs[i], 4));
 
-                        string bssl = GetArg(Largs[i], 5);
+                        string security = GetArg(Largs[i], 5);
                         bool bSSL = false;
-                        if (bssl == "secure")
+                        if (security == "secure")
                             bSSL = true;
 
-                        string psw = GetArg(Largs[i], 6);
+                        string mailUser = GetArg(Largs[i], 6);
 
-                        string maillTitle = GetArg(Largs[i], 7);
+                        string mailPassword = GetArg(Largs[i], 7);
 
-                        if (maillSubject.Trim() == "")
-                            maillSubject = "RenneRex Job Completed";
+                        if (mailSubject.Trim() == "")
+                            mailSubject = "RenneRex Job Completed";
 
-                        string srt = "From:" + Largs[0] + Environment.NewLine;
-                        srt += "To: " + Largs[1] + Environment.NewLine;
-                        srt += "Copy started at: " + starttime.ToLongTimeString() + Environment.NewLine;
-                        srt += "Copy finished at: " + stoptime.ToLongTimeString() + Environment.NewLine;
-                        srt += "Total directory count: " + CopyProcess.totalDir.ToString() + Environment.NewLine;
-                        srt += "Total files processed: " + CopyProcess.allFiles + Environment.NewLine;
-                        srt += "Total files copied: " + CopyProcess.copyFiles + Environment.NewLine;
-                        srt += "Total files Skipped: " + CopyProcess.skipFiles + Environment.NewLine;
-                        srt += "Total files Delete: " + CopyProcess.delFiles + Environment.NewLine;
-                        srt += "Total Dir Delete: " + CopyProcess.delFolders + Environment.NewLine;
-                        srt += "Total errors: " + CopyProcess.errorFiles + Environment.NewLine;
-                        srt += "Total copied: " + ConvertBytesToShow(CopyProcess.bytesAll) + Environment.NewLine;
-                        srt += "Elapsed time: " + ts.ToString().Substring(0, ts.ToString().Length - 4) + Environment.NewLine;
+                        string body = "From:" + Largs[0] + Environment.NewLine;
+                        body += "To: " + Largs[1] + Environment.NewLine;
+                        body += "Copy started at: " + starttime.ToLongTimeString() + Environment.NewLine;
+                        body += "Copy finished at: " + stoptime.ToLongTimeString() + Environment.NewLine;
+                        body += "Total directory count: " + CopyProcess.totalDir.ToString() + Environment.NewLine;
+                        body += "Total files processed: " + CopyProcess.allFiles + Environment.NewLine;
+                        body += "Total files copied: " + CopyProcess.copyFiles + Environment.NewLine;
+                        body += "Total files Skipped: " + CopyProcess.skipFiles + Environment.NewLine;
+                        body += "Total files Delete: " + CopyProcess.delFiles + Environment.NewLine;
+                        body += "Total Dir Delete: " + CopyProcess.delFolders + Environment.NewLine;
+                        body += "Total errors: " + CopyProcess.errorFiles + Environment.NewLine;
+                        body += "Total copied: " + ConvertBytesToShow(CopyProcess.bytesAll) + Environment.NewLine;
+                        body += "Elapsed time: " + ts.ToString().Substring(0, ts.ToString().Length - 4) + Environment.NewLine;
 
 
                         SmtpClient smtp;
-                        if (psw != "")
+                        if (mailUser != "")
                         {
                             smtp = new SmtpClient
                             {
@@ -539,7 +536,7 @@ namespace Copyer
                                 EnableSsl = bSSL,
                                 DeliveryMethod = SmtpDeliveryMethod.Network,
                                 UseDefaultCredentials = false,
-                                Credentials = new System.Net.NetworkCredential(psw, maillTitle)
+                                Credentials = new System.Net.NetworkCredential(mailUser, mailPassword)
                             };
                         }
                         else
@@ -556,8 +553,8 @@ namespace Copyer
 
                         using (MailMessage message = new MailMessage(from, to)
                         {
-                            Subject = maillSubject,
-                            Body = srt
+                            Subject = mailSubject,
+                            Body = body
                         })
                         {
                             try
@@ -617,13 +614,13 @@ namespace Copyer
 
         static bool InvalidatePath(string dirFrom, string dirTo)
         {
-            char[] dd = new char[Path.GetInvalidPathChars().Length + 2];
-            Path.GetInvalidPathChars().CopyTo(dd, 0);
-            dd[Path.GetInvalidPathChars().Length] = '*';
-            dd[Path.GetInvalidPathChars().Length + 1] = '?';
+            char[] invalidChars = new char[Path.GetInvalidPathChars().Length + 2];
+            Path.GetInvalidPathChars().CopyTo(invalidChars, 0);
+            invalidChars[Path.GetInvalidPathChars().Length] = '*';
+            invalidChars[Path.GetInvalidPathChars().Length + 1] = '?';
 
             if (Directory.Exists(dirFrom) == true)
-                if (dirTo.IndexOfAny(dd) != -1)
+                if (dirTo.IndexOfAny(invalidChars) != -1)
                 {
                     Console.WriteLine("   Error in path Source or Destination!");
                     return true;
