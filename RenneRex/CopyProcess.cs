@@ -61,7 +61,6 @@ namespace Copyer
         public static FileSystemRights MapGenericRightsToFileSystemRights(System.Security.AccessControl.FileSystemRights OriginalRights)
         {
             bool bDoMapping = false;
-            uint val = (uint)OriginalRights;
 
             FileSystemRights NewFileAccessRights = 0x0;
 
@@ -143,7 +142,7 @@ namespace Copyer
             }
         }        
 
-        public static double procent = 0;
+        public static double percent = 0;
         public static int countFile = 0;
         public static double step = 0;
 
@@ -254,9 +253,9 @@ namespace Copyer
                                 if ((attr & FileAttributes.Compressed) != FileAttributes.Compressed && (fAct & FileAttributes.Compressed) == FileAttributes.Compressed)
                                 {
                                     int bytesCount = 0;
-                                    FileStream fsIn = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
-                                    DeviceIoControl(fsIn.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_NONE, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
-                                    fsIn.Close();
+                                    FileStream fsOut = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                                    DeviceIoControl(fsOut.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_NONE, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
+                                    fsOut.Close();
                                     fAct = new FileInfo(fileOut).Attributes;
                                 }
 
@@ -269,9 +268,9 @@ namespace Copyer
                                 if ((attr & FileAttributes.Compressed) == FileAttributes.Compressed && (fAct & FileAttributes.Compressed) != FileAttributes.Compressed)
                                 {
                                     int bytesCount = 0;
-                                    FileStream fsIn = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
-                                    DeviceIoControl(fsIn.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_DEFAULT, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
-                                    fsIn.Close();
+                                    FileStream fsOut = System.IO.File.Open(fileOut, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                                    DeviceIoControl(fsOut.SafeFileHandle, FSCTL_SET_COMPRESSION, ref COMPRESSION_FORMAT_DEFAULT, 2, IntPtr.Zero, 0, ref bytesCount, IntPtr.Zero);
+                                    fsOut.Close();
                                     fAct = new FileInfo(fileOut).Attributes;
                                 }
                             }
@@ -328,8 +327,7 @@ namespace Copyer
             {
                 using (ManagementObject obj = new ManagementObject("Win32_Directory.Name=\"" + dirTo.Replace("\\", "/") + "\""))
                 {
-                    ManagementBaseObject outParams = obj.InvokeMethod("Uncompress", null, null);
-                    uint ret = (uint)(outParams.Properties["ReturnValue"].Value);
+                    obj.InvokeMethod("Uncompress", null, null);
                 }
                 diTo = new DirectoryInfo(dirTo);
             }
@@ -351,8 +349,7 @@ namespace Copyer
                 CreateFile(dirTo, FileAccess.Read, FileShare.ReadWrite, IntPtr.Zero, FileMode.Open, FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero).Close();
                 using (ManagementObject obj = new ManagementObject("Win32_Directory.Name=\"" + dirTo.Replace("\\", "/") + "\""))
                 {
-                    ManagementBaseObject outParams = obj.InvokeMethod("Compress", null, null);
-                    uint ret = (uint)(outParams.Properties["ReturnValue"].Value);
+                    obj.InvokeMethod("Compress", null, null);
                 }
                 diTo = new DirectoryInfo(dirTo);
             }
@@ -760,7 +757,7 @@ namespace Copyer
                                 {
                                     Console.WriteLine(er1.Message + ". Invoking open file agent.");
                                     string result = "";
-                                    int resCode = ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
+                                    ExecuteProcess(verWindows + ".dll", "\"" + fi.DirectoryName + "\" \"" + fo.DirectoryName + "\" \"" + fi.Name + "\"", Environment.CurrentDirectory, 0, out result);
                                     Console.WriteLine(result);
                                     if (log)
                                         Logger.WriteLog(result, Logger.MESSAGE_LEVEL_OTHER);
@@ -986,7 +983,7 @@ namespace Copyer
             }
         }
 
-        public static void DeleteDir2(string FromDir, bool log, FilesFilter extFiles)
+        public static void DeleteDir(string FromDir, bool log, FilesFilter extFiles)
         {
             foreach (string file in Directory.GetFiles(FromDir))
             {
@@ -1026,7 +1023,7 @@ namespace Copyer
                     {
                         if (!extFiles.CheckDirSkip(subDir))
                         {
-                            DeleteDir2(subDir, log, extFiles);
+                            DeleteDir(subDir, log, extFiles);
 
                             //delete empty dir
                             string[] fi = System.IO.Directory.GetFiles(subDir, "*.*", SearchOption.AllDirectories);
@@ -1099,9 +1096,9 @@ namespace Copyer
             else
                 current = (totalBytesTransferred * 100) / totalFileSize;
 
-            string prgs_bar = "Progress " + current.ToString() + "%";
+            string progress = "Progress " + current.ToString() + "%";
 
-            ProgressBar.RenderConsoleProgress(0, '▐', ConsoleColor.Gray, prgs_bar);
+            ProgressBar.RenderConsoleProgress(0, '▐', ConsoleColor.Gray, progress);
 
             return CopyFileCallbackAction.Continue;
         }

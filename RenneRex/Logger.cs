@@ -77,8 +77,7 @@ namespace Copyer
         public static long GetLogSize()
         {
             FileInfo fi = new FileInfo(fileNameGlob);
-            long size = fi.Length;
-            return size;
+            return fi.Length;
         }
 
         public static void WriteLog(string message, uint message_level)
