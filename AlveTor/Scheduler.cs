@@ -75,22 +75,22 @@ namespace AlveTor
 
         private void rbCopyAll_CheckedChanged(object sender, EventArgs e)
         {
-            EnableDisableTaskOption(((RadioButton)sender).Text.ToString());
+            EnableDisableTaskOption(((RadioButton)sender).Text);
         }
 
         private void rbMIR_CheckedChanged(object sender, EventArgs e)
         {
-            EnableDisableTaskOption(((RadioButton)sender).Text.ToString());
+            EnableDisableTaskOption(((RadioButton)sender).Text);
         }
 
         private void rbMove_CheckedChanged(object sender, EventArgs e)
         {
-            EnableDisableTaskOption(((RadioButton)sender).Text.ToString());
+            EnableDisableTaskOption(((RadioButton)sender).Text);
         }
 
         private void rbDIR_CheckedChanged(object sender, EventArgs e)
         {
-            EnableDisableTaskOption(((RadioButton)sender).Text.ToString());
+            EnableDisableTaskOption(((RadioButton)sender).Text);
         }
 
         public void EnableDisableTaskOption(string taskOption)
@@ -127,14 +127,14 @@ namespace AlveTor
             DialogResult result = folderBrowserDialog1.ShowDialog(this);
             if (result == DialogResult.OK)
             {
-                return folderBrowserDialog1.SelectedPath.ToString();
+                return folderBrowserDialog1.SelectedPath;
             }
             return "";
         }
 
         private void txtLogSize_KeyPress(object sender, KeyPressEventArgs e)
         {
-            e.Handled = isNumeric(e);
+            e.Handled = IsNotNumeric(e);
         }
 
         private void txtLogSize_KeyUp(object sender, KeyEventArgs e)
@@ -275,7 +275,7 @@ namespace AlveTor
             txtMailUser.Enabled = txtMailPassword.Enabled = true;
         }
 
-        public static bool isNumeric(KeyPressEventArgs e)
+        public static bool IsNotNumeric(KeyPressEventArgs e)
         {
             return !Regex.IsMatch(e.KeyChar.ToString(), "\\d+") && !(e.KeyChar == 8);
         }
@@ -302,9 +302,7 @@ namespace AlveTor
                 client.UseDefaultCredentials = false;
                 if (_mailUser.Length > 0 && _mailPassword.Length > 0)
                 {
-                    client.UseDefaultCredentials = false;
-                    NetworkCredential credential = new NetworkCredential(_mailUser, _mailPassword);
-                    client.Credentials = credential;
+                    client.Credentials = new NetworkCredential(_mailUser, _mailPassword);
                 }
                 if (_mailPort.Length > 0)
                 {
@@ -313,7 +311,6 @@ namespace AlveTor
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 client.EnableSsl = _mailEnableSsl;
                 client.Send(mail);
-                error = "";
             }
             catch (Exception ex)
             {
@@ -622,7 +619,7 @@ namespace AlveTor
 
         private void txtMailPort_KeyPress(object sender, KeyPressEventArgs e)
         {
-            e.Handled = isNumeric(e);
+            e.Handled = IsNotNumeric(e);
         }
 
         private void chkLog_CheckedChanged(object sender, EventArgs e)
@@ -1109,8 +1106,7 @@ namespace AlveTor
 
                             string mailUser = GetArg(parts[i], 6);
                             txtMailUser.Text = mailUser;
-                            string mailPassword = GetArg(parts[i], 7);
-                            txtMailPassword.Text = mailPassword;
+                            txtMailPassword.Text = GetArg(parts[i], 7);
 
                             txtMailFrom.Text = Convert.ToString(fromAddress);
                             txtMailTo.Text = Convert.ToString(toAddress);
