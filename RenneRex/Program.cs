@@ -158,10 +158,10 @@ namespace Copyer
             {
                 if (Largs[i].ToUpper().IndexOf("LOGLEVEL") == 0)
                 {
-                    string si = GetArg(Largs[i], 1);
-                    uint ii = 0xFFFFFFFF;
-                    if (UInt32.TryParse(si, out ii))
-                        optP.SetLogLevel(ii);
+                    string levelText = GetArg(Largs[i], 1);
+                    uint level;
+                    if (UInt32.TryParse(levelText, out level))
+                        optP.SetLogLevel(level);
                 }
             }
 
